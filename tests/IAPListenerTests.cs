@@ -7,7 +7,7 @@ using Xunit;
 
 namespace SIS.Tests
 {
-	public class IAPListenerTests
+	public class IAPListenerTests : IDisposable
 	{
 		ShopManager shop = new ShopManager();
 		StringWriter console = new StringWriter();
@@ -24,6 +24,11 @@ namespace SIS.Tests
 			IAPManager.purchasesPaid = true;
 			IAPManager.isDebug = false;
 			Console.SetOut(console);
+		}
+
+		public void Dispose()
+		{
+			File.Delete(ES2.savePath);
 		}
 
 		string Shown()
